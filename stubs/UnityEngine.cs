@@ -91,7 +91,7 @@ namespace UnityEngine {
 	public class MeshRenderer : Renderer { }
 
 	public class GameObject {
-		const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		internal const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		readonly List<Component> components = new List<Component>();
 		public string name;
 		public string tag = "Untagged";
@@ -153,10 +153,6 @@ namespace UnityEngine {
 			if (!received)
 				throw new MissingMethodException("SendMessage " + methodName + " has no receiver on " + name);
 		}
-
-		internal static void Call(MonoBehaviour m, string methodName) {
-			m.GetType().GetMethod(methodName, AnyInstance, null, Type.EmptyTypes, null)?.Invoke(m, null);
-		}
 	}
 
 	// What Unity's player loop does with a scene: holds its objects, and runs each frame.
@@ -184,7 +180,7 @@ namespace UnityEngine {
 		static void Run(string methodName) {
 			foreach (MonoBehaviour m in behaviours.ToArray())
 				if (m.enabled && m.gameObject.activeSelf)
-					GameObject.Call(m, methodName);
+					m.GetType().GetMethod(methodName, GameObject.AnyInstance, null, Type.EmptyTypes, null)?.Invoke(m, null);
 		}
 	}
 }
