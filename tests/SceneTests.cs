@@ -6,8 +6,8 @@ using Xunit;
 // The engine stand-in keeps one scene at a time, so the tests run one after another.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of ../shared/JOBS.md, on the start's scene, driven by its typed commands.
-public class JobTests {
+// The scripts' behaviour on the start's scene, driven by its typed commands.
+public class SceneTests {
 	readonly Scene scene = new Scene();
 
 	void Do(params string[] lines) {
