@@ -55,19 +55,19 @@ public class HomeSwitch : MonoBehaviour {
 		GameObject.FindGameObjectWithTag("LightTag").light.color = col;//pongo el valor
 	}
 
-	public void ChangeCubesColor3 (string mCubesColor3) {
+	public void ChangeCubesColor3 (string velocity) {
 		// All three speed components are turned off first, so at most one is ever on. A name that
 		// matches none leaves the ring without any of them.
 		circuluxRotation.gameObject.GetComponent<SeguirRotacionSlow>().enabled = false;
 		circuluxRotation.gameObject.GetComponent<SeguirRotacionNormal>().enabled = false;
 		circuluxRotation.gameObject.GetComponent<SeguirRotacionFast>().enabled = false;
-		if (mCubesColor3 == "slowVelocity") {
+		if (velocity == "slowVelocity") {
 			circuluxRotation.gameObject.GetComponent<SeguirRotacionSlow>().enabled = true;
 		}
-		if (mCubesColor3 == "mediumVelocity") {
+		if (velocity == "mediumVelocity") {
 			circuluxRotation.gameObject.GetComponent<SeguirRotacionNormal>().enabled = true;
 		}
-		if (mCubesColor3 == "fastVelocity") {
+		if (velocity == "fastVelocity") {
 			circuluxRotation.gameObject.GetComponent<SeguirRotacionFast>().enabled = true;
 		}
 	}
